@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using System.Data.SqlClient;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
@@ -344,7 +343,7 @@ namespace Wpf207Project1._0
             {
                 // SpreadsheetDocument.Create replaces the file on every click, both on start and
                 // on stop.
-                var spreadsheetDocument = SpreadsheetDocument.Create(@"c:\Users\welterex\source\repos\Wpf207Project1.0\Measures.xslx", SpreadsheetDocumentType.Workbook);
+                var spreadsheetDocument = SpreadsheetDocument.Create("Measures.xlsx", SpreadsheetDocumentType.Workbook);
                 
                 WorkbookPart workbookPart = spreadsheetDocument.AddWorkbookPart();
                 workbookPart.Workbook = new Workbook();
