@@ -149,6 +149,8 @@ namespace Wpf207Project1._0
             // DataReceived fires on a serial-port thread. ReadLine blocks there until a '\n'
             // arrives.
             serialPort1.DataReceived += new SerialDataReceivedEventHandler(SerPort_DataReceived);
+            // Closing the window, by any way, ends the reading loop and releases the port.
+            Closed += (s, e) => { IsReading = false; serialPort1.Close(); };
 
         }
 
@@ -169,9 +171,9 @@ namespace Wpf207Project1._0
                 double CurRes1 = (voltage / R) * Value / 100;
                 // The percentage is inverted and scaled to 0..255: 0 % sends 255 and 99.99 % sends
                 // about 0.03. Example: 50.25 gives (49.75 * 2.55) = 126.86. The number is
-                // formatted in the current culture before it is sent.
+                // formatted with a decimal point whatever the culture, as the device reads it.
                 Value = Math.Round((100 - Value) * 2.55,2);
-                String command1 = Value.ToString();
+                String command1 = Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 CurRes1 = Math.Round(CurRes1, 3);
                 TextCurRes1.Text = CurRes1.ToString();
                 serialPort1.Write("#d1r" + command1 + "\n");
@@ -190,7 +192,7 @@ namespace Wpf207Project1._0
                 double Value = Convert.ToDouble(textBox1Res2.Text) + double.Parse(textBox2Res2.Text, System.Globalization.CultureInfo.InvariantCulture);
                 double CurRes2 = (voltage / R) * Value / 100;
                 Value = Math.Round((100 - Value) * 2.55, 2);
-                String command2 = Value.ToString();
+                String command2 = Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 CurRes2 = Math.Round(CurRes2, 3);
                 TextCurRes2.Text = CurRes2.ToString();
                 serialPort1.Write("#d2r" + command2 + "\n");
@@ -209,7 +211,7 @@ namespace Wpf207Project1._0
                 double Value = Convert.ToDouble(textBox1Res3.Text) + double.Parse(textBox2Res3.Text, System.Globalization.CultureInfo.InvariantCulture);
                 double CurRes3 = (voltage / R) * Value / 100;
                 Value = Math.Round((100 - Value) * 2.55, 2);
-                String command3 = Value.ToString();
+                String command3 = Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 CurRes3 = Math.Round(CurRes3, 3);
                 TextCurRes3.Text = CurRes3.ToString();
                 serialPort1.Write("#d3r" + command3 + "\n");
@@ -258,16 +260,21 @@ namespace Wpf207Project1._0
         private double currentMeas = 0.0;
         private double voltageMeas = 0.0;
 
+        // Counts the starts, so that a Read loop knows whether a later start has replaced it.
+        private int readRun = 0;
+
         /// <summary>
-        /// Runs on a pool thread until IsReading turns false. It samples every 1000 ms, appends a
-        /// row to dt and extends all four chart series.
+        /// Runs on a pool thread until IsReading turns false or a later start replaces it. It
+        /// samples every 1000 ms, appends a row to dt and extends all four chart series.
         /// </summary>
-        private void Read()
+        private void Read(int run)
         {
-            while (IsReading)
+            while (IsReading && run == readRun)
             {
                 Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 Thread.Sleep(1000);
+                // A loop stopped, or replaced by a new start, while it slept adds nothing more.
+                if (!IsReading || run != readRun) break;
                 var now = DateTime.Now;
                 // Only the last line received is used, once per second. Lines that arrive in
                 // between are overwritten. Before the first line arrives, nothing is added to dt,
@@ -275,32 +282,40 @@ namespace Wpf207Project1._0
                 var Measure = ReceivedData;
                 if (Measure != null)
                 {
-                    int indA = Measure.IndexOf('A');
-                    int indB = Measure.IndexOf('B');
+                    try
+                    {
+                        int indA = Measure.IndexOf('A');
+                        int indB = Measure.IndexOf('B');
 
-                    int indC = Measure.IndexOf('C');
-                    int indD = Measure.IndexOf('D');
+                        int indC = Measure.IndexOf('C');
+                        int indD = Measure.IndexOf('D');
 
-                    int indE = Measure.IndexOf('E');
+                        int indE = Measure.IndexOf('E');
 
-                    // A frame looks like "A<i>B<u>C<U>D<I>E". Each value lies between two marker
-                    // letters. All five letters must be present and in order A<B<C<D<E, or
-                    // Substring throws. Example: "A1500B9.89C220D300E" gives currentMeas 1.5,
-                    // voltageMeas 108.4, voltageMain 220 and currentMain 0.3.
-                    string resultA = Measure.Substring(indA + 1, indB-indA-1);
-                    // The A and D fields are divided by 1000 before use, so 1500 becomes 1.5.
-                    currentMeas = Convert.ToDouble(resultA)/1000;
-                    string resultB = Measure.Substring(indB+1,indC - indB-1);
-                    voltageMeas = Convert.ToDouble(resultB);
-                    // This scales the raw field by 108.38/9.89 (about 10.96) and rounds to one
-                    // decimal. For example, a raw 9.89 becomes 108.4.
-                    voltageMeas = Math.Round(voltageMeas*108.38/9.89, 1);
-                    string resultC = Measure.Substring(indC+1,indD - indC-1);
-                    voltageMain = Convert.ToDouble(resultC);
-                    string resultD = Measure.Substring(indD+1,indE - indD-1);
-                    currentMain = Convert.ToDouble(resultD)/1000;
+                        // A frame looks like "A<i>B<u>C<U>D<I>E". Each value lies between two marker
+                        // letters. All five letters must be present and in order A<B<C<D<E, or
+                        // Substring throws and the line is skipped. Example: "A1500B9.89C220D300E"
+                        // gives currentMeas 1.5, voltageMeas 108.4, voltageMain 220 and currentMain 0.3.
+                        string resultA = Measure.Substring(indA + 1, indB-indA-1);
+                        // The A and D fields are divided by 1000 before use, so 1500 becomes 1.5.
+                        currentMeas = Convert.ToDouble(resultA)/1000;
+                        string resultB = Measure.Substring(indB+1,indC - indB-1);
+                        voltageMeas = Convert.ToDouble(resultB);
+                        // This scales the raw field by 108.38/9.89 (about 10.96) and rounds to one
+                        // decimal. For example, a raw 9.89 becomes 108.4.
+                        voltageMeas = Math.Round(voltageMeas*108.38/9.89, 1);
+                        string resultC = Measure.Substring(indC+1,indD - indC-1);
+                        voltageMain = Convert.ToDouble(resultC);
+                        string resultD = Measure.Substring(indD+1,indE - indD-1);
+                        currentMain = Convert.ToDouble(resultD)/1000;
                     
-                    dt.Rows.Add(DateTime.Now, currentMeas, voltageMeas,currentMain,voltageMain);
+                        // Locked, because the stop click enumerates dt on the UI thread.
+                        lock (dt) dt.Rows.Add(DateTime.Now, currentMeas, voltageMeas,currentMain,voltageMain);
+                    }
+                    catch (Exception ex) when (ex is ArgumentOutOfRangeException || ex is FormatException)
+                    {
+                        // A partial or garbled line is skipped, and reading goes on.
+                    }
 
                 }
 
@@ -342,8 +357,17 @@ namespace Wpf207Project1._0
             if (serialPort1.IsOpen)
             {
                 // SpreadsheetDocument.Create replaces the file on every click, both on start and
-                // on stop.
-                var spreadsheetDocument = SpreadsheetDocument.Create("Measures.xlsx", SpreadsheetDocumentType.Workbook);
+                // on stop. While another program holds the file open, the click changes nothing.
+                SpreadsheetDocument spreadsheetDocument;
+                try
+                {
+                    spreadsheetDocument = SpreadsheetDocument.Create("Measures.xlsx", SpreadsheetDocumentType.Workbook);
+                }
+                catch (System.IO.IOException)
+                {
+                    MessageBox.Show("Закройте файл Measures.xlsx");
+                    return;
+                }
                 
                 WorkbookPart workbookPart = spreadsheetDocument.AddWorkbookPart();
                 workbookPart.Workbook = new Workbook();
@@ -388,7 +412,8 @@ namespace Wpf207Project1._0
                     spreadsheetDocument.Close();
                     buttonTurnOn.Content = "Выключить";
                     serialPort1.Write("#i\n");
-                    Task.Factory.StartNew(Read);
+                    int run = ++readRun;
+                    Task.Factory.StartNew(() => Read(run));
                 }
                 else
                 {
@@ -425,6 +450,7 @@ namespace Wpf207Project1._0
                     sheetData.Append(r);
                     // Every reading collected since the first start is written, because dt is
                     // never cleared.
+                    lock (dt)
                     foreach (DataRow row in dt.Rows)
                     {
                         Row r1 = new Row();
@@ -497,21 +523,30 @@ namespace Wpf207Project1._0
         /// </summary>
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (serialPort1.IsOpen==false)
+            try
             {
-                string selected = COM.SelectedItem as string;
-                serialPort1.PortName = selected;
-                serialPort1.BaudRate = 9600;
-                serialPort1.Open();
-                ConnectText.Text = "Подключено";
+                if (serialPort1.IsOpen==false)
+                {
+                    string selected = COM.SelectedItem as string;
+                    serialPort1.PortName = selected;
+                    serialPort1.BaudRate = 9600;
+                    serialPort1.Open();
+                    ConnectText.Text = "Подключено";
+                }
+                else
+                {
+                    serialPort1.Close();
+                    string selected = COM.SelectedItem as string;
+                    serialPort1.PortName = selected;
+                    serialPort1.BaudRate = 9600;
+                    serialPort1.Open();
+                }
             }
-            else
+            catch (Exception ex) when (ex is UnauthorizedAccessException || ex is System.IO.IOException)
             {
-                serialPort1.Close();
-                string selected = COM.SelectedItem as string;
-                serialPort1.PortName = selected;
-                serialPort1.BaudRate = 9600;
-                serialPort1.Open();
+                // A busy or missing port leaves the port closed.
+                ConnectText.Text = "Не подключено";
+                MessageBox.Show("Не удалось открыть " + COM.SelectedItem);
             }
         }
 
