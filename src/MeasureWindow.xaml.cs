@@ -269,7 +269,7 @@ namespace Wpf207Project1._0
         /// </summary>
         private void Read(int run)
         {
-            while (IsReading && run == readRun)
+            while (IsReading)
             {
                 Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 Thread.Sleep(1000);
