@@ -246,12 +246,8 @@ namespace Wpf207Project1._0
                 OnPropertyChanged("AxisMin");
             }
         }
-        private double _trend;
         public bool IsReading { get; set; }
 
-        private bool x = false;
-
-        private double current = 0.0;
         private double voltage = 0.0;
 
         private double currentMain = 0.0;
