@@ -431,13 +431,13 @@ namespace Wpf207Project1._0
                     serialPort1.Write("#s\n");
                     // This header row has five columns, matching the five columns of dt in the
                     // same order.
-                    String[] rows = { "Time", "Output Current, A", "Output Voltage, B", "Main Current, A", "Main Voltage, B" };
+                    String[] headers = { "Time", "Output Current, A", "Output Voltage, B", "Main Current, A", "Main Voltage, B" };
                     Row r = new Row();
-                    for (int i = 0; i < 5; i++)
+                    for (int i = 0; i < headers.Length; i++)
                     {
                         Cell cell = new Cell()
                         {
-                            CellValue = new CellValue(rows[i]),
+                            CellValue = new CellValue(headers[i]),
                             DataType = CellValues.String
                         };
                         r.Append(cell);
