@@ -52,7 +52,7 @@ namespace Wpf207Project1._0
                 if (model.id == curModel)
                 {
                     voltage = model.OutputVoltage;
-                    textCurModel.Text = curModel.ToString();
+                    textCurModel.Text = curModel;
                     textCurOutputVoltage.Text = model.OutputVoltage.ToString();
                     textCurOutputCurrent.Text = model.OutputCurrent.ToString();
                     textCurOutputPower.Text = model.OutputPower.ToString();
